@@ -1,0 +1,14 @@
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common {
+	/// <summary>
+	/// Platform banner operations; the view is created with unit id, size and position.
+	/// </summary>
+	internal interface IGoogleMobileAdsBannerClient {
+		void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+		void LoadAd(AdRequest request);
+		void ShowBannerView();
+		void HideBannerView();
+		void DestroyBannerView();
+	}
+}
