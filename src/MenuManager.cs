@@ -4,7 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 using System.IO;
 using SmartLocalization;
-using AlpacaSound.RetroPixel;
+using AlpacaSound;
 
 public class MenuManager : MonoBehaviour {
 	public static MenuManager menuManager;
@@ -541,12 +541,14 @@ public class MenuManager : MonoBehaviour {
         version = PlayerPrefs.GetInt("version");
 
         // Older saves are loaded first and then upgraded, so guardar3 works on the player's real
-        // lists. The stored "version" key is not raised here, so this path runs again on every
-        // start while the value stays below 3.
+        // lists. The stored "version" is then raised to 3, so the upgrade and its notice run once.
         if (PlayerPrefs.GetInt("version") < 3)
         {
             cargar();
             guardar3();
+            PlayerPrefs.SetInt("version", 3);
+            PlayerPrefs.Save();
+            panelActualizacion.SetActive(true);
         }
         else
         {

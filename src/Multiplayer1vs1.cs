@@ -1,4 +1,4 @@
-using AlpacaSound.RetroPixel;
+using AlpacaSound;
 using GooglePlayGames.BasicApi.Multiplayer;
 using System.Collections.Generic;
 using System.IO;

@@ -6,7 +6,7 @@ using System.IO;
 
 using SmartLocalization;
 using UnityEngine.Cloud.Analytics;
-using AlpacaSound.RetroPixel;
+using AlpacaSound;
 
 [System.Serializable]
 public class SelecItem

@@ -6,7 +6,7 @@ using System.IO;
 
 using SmartLocalization;
 using UnityEngine.Cloud.Analytics;
-using AlpacaSound.RetroPixel;
+using AlpacaSound;
 
 public class SelecBoxeador2Manager : MonoBehaviour {
 	#region Singleton SelecBoxeador2Manager

@@ -50,7 +50,7 @@ public class SelecRingManager : MonoBehaviour
 
 	private AudioSource sonidoBoton;
 
-	void Awake ()
+	protected virtual void Awake ()
 	{
 		// Only the first instance becomes the static reference. Later instances do not replace it.
 		if (selecRingManager == null) {
@@ -358,8 +358,13 @@ public class SelecRingManager : MonoBehaviour
 
 		// The achievement is reported only while the player is signed in.
 		if (PlayServicesController.Instance.EstaLogeado ()) {
-			PlayServicesController.Instance.compRing2P ();
+			cuentaCompra ();
 		}
+	}
+
+	protected virtual void cuentaCompra ()
+	{
+		PlayServicesController.Instance.compRing2P ();
 	}
 
 	public void ToggleMenu ()

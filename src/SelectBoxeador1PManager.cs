@@ -6,7 +6,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using SmartLocalization;
-using AlpacaSound.RetroPixel;
+using AlpacaSound;
 
 using UnityEngine.Cloud.Analytics;
 
