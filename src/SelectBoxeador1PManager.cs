@@ -354,6 +354,7 @@ public class SelectBoxeador1PManager : MonoBehaviour {
 		botonSi.gameObject.SetActive (false);
 		botonNo.gameObject.SetActive (false);
 		botonVideo.gameObject.SetActive (false);
+		botonOk.gameObject.SetActive (false);
 		comprarPor.enabled = false;
 		sinPuntos.enabled = false;
 		sinPuntos2.enabled = false;
