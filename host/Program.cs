@@ -69,6 +69,7 @@ public static class Program {
 		var withParts = new HashSet<GameObject>(Engine.All<Behaviour>().Select(b => b.gameObject));
 		foreach (GameObject panel in Engine.Objects.Where(o => o.name.StartsWith("panel") && o.activeInHierarchy && !withParts.Contains(o)))
 			Console.WriteLine("  " + PathOf(panel.transform) + " shown");
+		foreach (Rigidbody2D body in Engine.All<Rigidbody2D>()) Console.WriteLine("  " + body.name + " at " + (Vector2)body.transform.position);
 		foreach (RetroPixel r in Engine.All<RetroPixel>()) Console.WriteLine("  retro filter " + (r.enabled ? "on" : "off"));
 		if (MusicaManager.musicaManager != null) Console.WriteLine("  menu music " + (MusicaManager.musicaManager.GetComponent<AudioSource>().isPlaying ? "playing" : "stopped"));
 	}

@@ -55,6 +55,12 @@ public static class Scenes {
 			foreach (Type t in scripts) {
 				Component script = new GameObject(t.Name).AddComponent(t);
 				t.GetField("camara")?.SetValue(script, camera);
+				// The earned stars' images stay hidden until a star is picked up.
+				foreach (var f in t.GetFields().Where(f => f.Name.StartsWith("estrella") && f.Name.EndsWith("uiok"))) {
+					var image = new GameObject(f.Name).AddComponent<Image>();
+					image.enabled = false;
+					f.SetValue(script, image);
+				}
 				SetData(script);
 			}
 		};
@@ -91,13 +97,22 @@ public static class Scenes {
 			case Jugadores2Manager m:
 				m.posicionP1 = new Vector2(0, -1.6f);
 				m.posicionP2 = new Vector2(0, 1.6f);
+				m.estrella1 = Star();
+				m.estrella2 = Star();
 				break;
 			case Player1Manager m:
 				m.posicionP1 = new Vector2(0, -1.6f);
 				m.posicionP2 = new Vector2(0, 1.6f);
+				m.estrella1 = Star();
+				break;
+			case Multiplayer1vs1 m:
+				m.estrella1 = Star();
+				m.estrella2 = Star();
 				break;
 		}
 	}
+
+	static GameObject Star() { return new GameObject("estrella").AddComponent<Estrella>().gameObject; }
 
 	static Sprite Art(string name) { return new Sprite { name = name }; }
 
