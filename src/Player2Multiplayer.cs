@@ -297,6 +297,7 @@ public class Player2Multiplayer : MonoBehaviour, MPUpdateListener {
 
 			if(!listo)
 			{
+				Multiplayer1vs1.multiplayer1vs1.ganadorP1 = true;
 				Multiplayer1vs1.multiplayer1vs1.oponenteAbandona = true;
 				Multiplayer1vs1.multiplayer1vs1.textosFinal();
 			}

@@ -6,10 +6,10 @@ using UnityEngine;
 using Xunit;
 
 public class FightTests {
-	static GameObject Boxer(string name) { return Engine.Objects.Single(g => g.name == name); }
+	public static GameObject Boxer(string name) { return Engine.Objects.Single(g => g.name == name); }
 
 	// Walks a boxer to a target with its stick, and presses the action when in reach, until done.
-	static string Walk(Game game, string stick, string action, string walker, Func<GameObject> target, Func<bool> done) {
+	public static string Walk(Game game, string stick, string action, string walker, Func<GameObject> target, Func<bool> done) {
 		string printed = "";
 		for (int i = 0; i < 600 && !done(); i++) {
 			Vector2 d = (Vector2)target().transform.position - (Vector2)Boxer(walker).transform.position;
