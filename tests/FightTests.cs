@@ -135,6 +135,17 @@ public class FightTests {
 	}
 
 	[Fact]
+	public void ATrainedBoxerMeetsTheTopLevelEnemy() {
+		using (var game = new Game()) {
+			DatosAGuardar save = game.Save();
+			save.boxeadores[0].fuerza = save.boxeadores[0].agilidad = 80;
+			game.Write("data.dv", save);
+			Assert.Equal(8, ToOnePlayer(game, "21").nivelEnemigo);
+			Assert.Equal("ALASTOR", game.Save2().enemigoString);
+		}
+	}
+
+	[Fact]
 	public void TheComputerBoxerWalksUpAndKnocksOutAnIdlePlayer() {
 		using (var game = new Game()) {
 			Player1Manager m = ToOnePlayer(game, "0");

@@ -71,8 +71,7 @@ namespace UnityEngine {
 	public class Rigidbody2D : Component {
 		public float mass = 1, drag = 25;
 		public bool isKinematic;
-		public Vector2 velocity;
-		Vector2 force;
+		Vector2 velocity, force;
 		public void AddForce(Vector2 f) { force += f; }
 		internal void Integrate(float dt) {
 			if (!isKinematic) {
