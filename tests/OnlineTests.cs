@@ -8,7 +8,7 @@ using Xunit;
 
 public class OnlineTests : MPUpdateListener {
 	readonly List<object[]> received = new List<object[]>();
-	public void UpdateReceived(string senderId, int messageNum, bool listo, Vector2 movimiento, bool pegar, int puntosP1, int puntosP2, string nombre) {
+	void MPUpdateListener.UpdateReceived(string senderId, int messageNum, bool listo, Vector2 movimiento, bool pegar, int puntosP1, int puntosP2, string nombre) {
 		received.Add(new object[] { senderId, messageNum, listo, movimiento, pegar, puntosP1, puntosP2, nombre });
 	}
 
