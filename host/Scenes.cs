@@ -68,22 +68,21 @@ public static class Scenes {
 
 	// The data the scene files set on the scripts that read it.
 	static void SetData(Component script) {
-		var boxerList = boxers.Select(b => (b.nombre, b.precio, new Button.ButtonClickedEvent()));
 		switch (script) {
 			case SelecBoxeador1Manager m:
-				m.itemList = boxerList.Select(b => new SelecItem { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = new[] { Art(b.nombre), Art(b.nombre) }, haceClick = b.Item3 }).ToList();
+				m.itemList = SelecItems();
 				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelecBoxeador2Manager m:
-				m.itemList = boxerList.Select(b => new SelecItem { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = new[] { Art(b.nombre), Art(b.nombre) }, haceClick = b.Item3 }).ToList();
+				m.itemList = SelecItems();
 				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelectBoxeador1PManager m:
-				m.itemList = boxerList.Select(b => new Item { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = Art(b.nombre), haceClick = b.Item3 }).ToList();
+				m.itemList = Items();
 				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case CompraBoxeadorManager m:
-				m.itemList = boxerList.Select(b => new Item { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = Art(b.nombre), haceClick = b.Item3 }).ToList();
+				m.itemList = Items();
 				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelecEnemigoManager m:
@@ -113,6 +112,14 @@ public static class Scenes {
 	}
 
 	static GameObject Star() { return new GameObject("estrella").AddComponent<Estrella>().gameObject; }
+
+	static List<SelecItem> SelecItems() {
+		return boxers.Select(b => new SelecItem { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = new[] { Art(b.nombre), Art(b.nombre) }, haceClick = new Button.ButtonClickedEvent() }).ToList();
+	}
+
+	static List<Item> Items() {
+		return boxers.Select(b => new Item { nombre = b.nombre, precio = b.precio, candado = Art("candado"), boxeador = Art(b.nombre), haceClick = new Button.ButtonClickedEvent() }).ToList();
+	}
 
 	static Sprite Art(string name) { return new Sprite { name = name }; }
 
