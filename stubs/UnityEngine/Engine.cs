@@ -62,16 +62,17 @@ namespace UnityEngine {
 				foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 					if (f.GetValue(mb) != null) continue;
 					Type t = f.FieldType;
-					if (t == typeof(Sprite) || t == typeof(AudioClip)) f.SetValue(mb, Activator.CreateInstance(t) is Object asset ? Named(asset, f.Name) : null);
-					else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t)) {
+					if (t == typeof(Sprite) || t == typeof(AudioClip)) {
+						var asset = (Object)Activator.CreateInstance(t);
+						asset.name = f.Name;
+						f.SetValue(mb, asset);
+					} else if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t)) {
 						var child = new GameObject(f.Name);
 						child.transform.SetParent(g.transform);
 						f.SetValue(mb, t == typeof(GameObject) ? child : child.GetComponent(t));
 					}
 				}
 		}
-
-		static Object Named(Object o, string name) { o.name = name; return o; }
 
 		public static void Frame() {
 			foreach (MonoBehaviour mb in Live().Where(m => !m.started).ToList()) {
