@@ -4,8 +4,8 @@
 //   Script.method [number]  presses the button wired to that handler in the current scene
 //   wait SECONDS            lets the game run
 //   back                    the Android back key
-//   stick X Y / stick2 X Y  holds player 1's / player 2's joystick
-//   show                    prints the scene's name and its visible texts
+//   stick X Y / stick2 X Y  holds player 1's / player 2's joystick, running no game time
+//   show                    prints the scene's name, its visible texts, boxers and stars
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,8 +43,8 @@ public static class Program {
 			case "wait": Engine.Run(numbers[0]); return;
 			case "show": Show(); return;
 			case "back": Input.PressBack(); break;
-			case "stick": CnInputManager.axes["Horizontal"] = numbers[0]; CnInputManager.axes["Vertical"] = numbers[1]; break;
-			case "stick2": CnInputManager.axes["Horizontal2"] = numbers[0]; CnInputManager.axes["Vertical2"] = numbers[1]; break;
+			case "stick": CnInputManager.axes["Horizontal"] = numbers[0]; CnInputManager.axes["Vertical"] = numbers[1]; return;
+			case "stick2": CnInputManager.axes["Horizontal2"] = numbers[0]; CnInputManager.axes["Vertical2"] = numbers[1]; return;
 			default: Press(words[0], rest); break;
 		}
 		Engine.Run(AfterLine);
@@ -70,6 +70,7 @@ public static class Program {
 		foreach (GameObject panel in Engine.Objects.Where(o => o.name.StartsWith("panel") && o.activeInHierarchy && !withParts.Contains(o)))
 			Console.WriteLine("  " + PathOf(panel.transform) + " shown");
 		foreach (Rigidbody2D body in Engine.All<Rigidbody2D>()) Console.WriteLine("  " + body.name + " at " + (Vector2)body.transform.position);
+		foreach (Estrella star in Engine.All<Estrella>().Where(s => s.gameObject.activeInHierarchy)) Console.WriteLine("  " + star.name + " at " + (Vector2)star.transform.position);
 		foreach (RetroPixel r in Engine.All<RetroPixel>()) Console.WriteLine("  retro filter " + (r.enabled ? "on" : "off"));
 		if (MusicaManager.musicaManager != null) Console.WriteLine("  menu music " + (MusicaManager.musicaManager.GetComponent<AudioSource>().isPlaying ? "playing" : "stopped"));
 	}

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CnControls;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -14,11 +13,10 @@ public class FightTests {
 		for (int i = 0; i < 600 && !done(); i++) {
 			Vector2 d = (Vector2)target().transform.position - (Vector2)Boxer(walker).transform.position;
 			bool near = d.magnitude < 0.5f;
-			CnInputManager.axes["Horizontal" + stick] = near ? 0 : d.x / d.magnitude;
-			CnInputManager.axes["Vertical" + stick] = near ? 0 : d.y / d.magnitude;
-			printed += game.Do(near ? action : "wait 0.1");
+			string line = near ? "stick" + stick + " 0 0" : FormattableString.Invariant($"stick{stick} {d.x / d.magnitude} {d.y / d.magnitude}");
+			printed += game.Do(line, near ? action : "wait 0.1");
 		}
-		CnInputManager.axes.Clear();
+		game.Do("stick" + stick + " 0 0");
 		return printed;
 	}
 
@@ -47,6 +45,7 @@ public class FightTests {
 			string printed = Punch(game, "BotonP1.golpea", () => m.final) + game.Do("wait 2");
 			Assert.Equal(33, m.puntosP1 - 2 * m.estrellasP1);
 			Assert.Equal("You win!", m.haGanado.text);
+			Assert.Contains("panelVideo shown", game.Do("show"));
 			Assert.Equal(1, printed.Split("Ad shown").Length - 1);
 			game.Do("NuevaPelea2P.Tocado");
 			Assert.Equal("SelecBoxeador1", Application.loadedLevelName);
@@ -80,12 +79,17 @@ public class FightTests {
 			Jugadores2Manager m = ToTwoPlayers(game);
 			Punch(game, "BotonP1.golpea", () => m.puntosP1 >= 8);
 			game.Do("wait 0.1");
-			Assert.True(m.estrella1.activeSelf && !m.estrella1uiok.enabled);
+			Assert.Contains("estrella at " + (Vector2)m.estrella1.transform.position, game.Do("show"));
+			Assert.False(m.estrella1uiok.enabled);
 			Walk(game, "", "wait 0.1", "PLAYER1", () => m.estrella1, () => !m.estrella1.activeSelf);
 			Assert.Equal((1, 10, true), (m.estrellasP1, m.puntosP1, m.trigger1));
 			Assert.True(m.estrella1uiok.enabled);
-			game.Do("wait 1");
-			Assert.False(m.estrella1.activeSelf);
+			Assert.DoesNotContain("estrella at", game.Do("wait 1", "show"));
+			Punch(game, "BotonP1.golpea", () => m.final);
+			game.Do("wait 4");
+			Assert.True(m.estrellaFin1.activeSelf);
+			game.Do("NuevaPelea2P.Tocado");
+			Assert.Equal(m.estrellasP1, game.Save2().estrellasActuales);
 		}
 	}
 
@@ -125,6 +129,7 @@ public class FightTests {
 			Player1Manager m = ToOnePlayer(game, "0");
 			Assert.Equal(0, m.nivelEnemigo);
 			Punch(game, "BotonP11P.golpea", () => m.final);
+			Assert.Equal("You win!", m.haGanado.text);
 			game.Do("wait 2", "VolverDe1PlayerFin.Tocado");
 			Assert.Equal("menu", Application.loadedLevelName);
 			DatosAGuardar save = game.Save();

@@ -14,6 +14,7 @@ public sealed class Game : IDisposable {
 	public Game(bool start = true) {
 		Console.SetOut(output);
 		AdColony.videosAvailable = true;
+		CnControls.CnInputManager.axes.Clear();
 		GooglePlayGames.PlayGamesPlatform.Instance.scores.Clear();
 		GooglePlayGames.PlayGamesPlatform.Instance.achievements.Clear();
 		if (start) Start();
