@@ -23,6 +23,14 @@ public static class Scenes {
 		("MARCUS", 2), ("DUMMY", 3), ("BILLY", 3), ("TAKESHI", 3), ("FRANKIE", 4), ("HONAW", 4), ("KAT", 4),
 		("ROCKSER", 5), ("SPARKS", 5), ("DRAC", 5), ("SASHA", 6), ("TROGGY", 6), ("ZEROZ", 7), ("HIERO", 7),
 		("ALASTOR", 8) };
+	// The panels and texts each scene holds hidden until its script shows them.
+	static readonly Dictionary<string, string[]> hidden = new Dictionary<string, string[]> {
+		["2Jugadores"] = new[] { "panelPausa", "panelVideo" },
+		["1Jugador"] = new[] { "panelPausa", "panelVideo" },
+		["Multiplayer"] = new[] { "panelSalir", "panelVideo", "panelFin", "opAbandona" },
+		["SelecBoxeador1player"] = new[] { "panelUpdate", "panelSinEstrellas", "panelSinEstrellas2" },
+		["CompraBoxeador"] = new[] { "panelUpdate", "panelSinEstrellas", "panelSinEstrellas2" },
+		["SelecEnemigo"] = new[] { "panelMasNivel" } };
 
 	public static void Register() {
 		Scene("menu", typeof(MenuManager), typeof(MusicaManager), typeof(Multiplayer), typeof(Players), typeof(Arcade),
@@ -62,6 +70,12 @@ public static class Scenes {
 					f.SetValue(script, image);
 				}
 				SetData(script);
+				Engine.Fill(script.gameObject);
+				foreach (string field in hidden.GetValueOrDefault(name, new string[0])) {
+					object part = t.GetField(field)?.GetValue(script);
+					if (part is GameObject panel) panel.SetActive(false);
+					if (part is Behaviour text) text.enabled = false;
+				}
 			}
 		};
 	}
@@ -106,7 +120,6 @@ public static class Scenes {
 				break;
 			case Multiplayer1vs1 m:
 				m.estrella1 = Star();
-				m.estrella2 = Star();
 				break;
 		}
 	}

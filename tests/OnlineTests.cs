@@ -44,7 +44,7 @@ public class OnlineTests : MPUpdateListener {
 			Assert.Equal("ANDROS", m.imagenPlayer2);
 			Assert.False(m.pausar);
 			FightTests.Walk(game, "", "BotonP1Multiplayer.golpea", "PLAYER1", () => FightTests.Boxer("PLAYER2"), () => m.final);
-			game.Do("wait 2");
+			Assert.Contains("panelFin shown", game.Do("wait 2", "show"));
 			Assert.True(m.ganadorP1);
 			Assert.True(PlayServicesController.Instance.hemosSalido);
 			game.Do("VolverDeMultiplayer.Tocado");
@@ -58,6 +58,7 @@ public class OnlineTests : MPUpdateListener {
 	public void LeavingDuringAFightLeavesTheRoom() {
 		using (var game = new Game()) {
 			ToOnline(game);
+			Assert.Contains("panelSalir shown", game.Do("Multiplayer1vs1.salirJuego", "show"));
 			game.Do("SalirMultiplayer.Tocado");
 			Assert.Equal("menu", Application.loadedLevelName);
 			Assert.True(PlayServicesController.Instance.hemosSalido);

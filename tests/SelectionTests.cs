@@ -59,6 +59,22 @@ public class SelectionTests {
 		}
 	}
 
+	// Each screen starts with the panels and texts that its script shows on an event hidden.
+	[Theory]
+	[InlineData("Players.Tocado;SelecBoxeador1Manager.clickEnItem 0;SelecPlayer1.Tocado;SelecRingManager.clickEnItem 0;SelecRing.Tocado;SelecBoxeador2Manager.clickEnItem 1;SelecPlayer2.Tocado", "panelPausa,panelVideo")]
+	[InlineData("Arcade.Tocado;SelectBoxeador1PManager.clickEnItem 0;SelecPlayer1PMode.Tocado;SelecEnemigoManager.clickEnItem 0;SelecEnemigoManager.loCompra;SelecEnemigo1pMode.Tocado", "panelPausa,panelVideo")]
+	[InlineData("Multiplayer.Tocado;SelecBoxeador1Manager.clickEnItem 1;SelecPlayerMultiplayer.Tocado;SelecRingManager.clickEnItem 2;SelecRing2.Tocado;wait 6", "panelSalir,panelVideo,panelFin,opAbandona")]
+	[InlineData("Arcade.Tocado", "panelUpdate,panelSinEstrellas")]
+	[InlineData("Boxers.Tocado", "panelUpdate,panelSinEstrellas")]
+	[InlineData("Arcade.Tocado;SelectBoxeador1PManager.clickEnItem 0;SelecPlayer1PMode.Tocado", "panelMasNivel")]
+	public void ScreensStartWithTheirEventPanelsHidden(string lines, string hidden) {
+		using (var game = new Game()) {
+			string shown = game.Do(lines.Split(';').Append("show").ToArray());
+			Assert.DoesNotContain("No button", shown);
+			foreach (string name in hidden.Split(',')) Assert.DoesNotContain("/" + name, shown);
+		}
+	}
+
 	[Fact]
 	public void OnePlayerChoosesAnEnemyWithinItsLevel() {
 		using (var game = new Game()) {
@@ -99,7 +115,7 @@ public class SelectionTests {
 			SelectBoxeador1PManager m = Engine.All<SelectBoxeador1PManager>().Single();
 			Assert.True(Shown(m.botonOk));
 			game.Do("SelectBoxeador1PManager.clickEnItem 0");
-			Assert.True(Shown(m.botonSiSelec) && !Shown(m.botonOk));
+			Assert.True(Shown(m.botonSiSelec) && !Shown(m.botonOk) && m.panelUpdate.activeSelf);
 		}
 	}
 
