@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,7 +56,8 @@ public static class Scenes {
 		foreach (var b in boxers) Engine.resources["Prefabs/" + b.nombre] = Boxer;
 	}
 
-	// Each script on an object of its own; every script's camara is the scene's camera.
+	// Each script on an object of its own; every script's camara is the scene's camera, and every
+	// boxer list clones the boxer item prefab.
 	static void Scene(string name, params Type[] scripts) {
 		Engine.scenes[name] = () => {
 			var camera = new GameObject("Main Camera");
@@ -63,18 +65,15 @@ public static class Scenes {
 			foreach (Type t in scripts) {
 				Component script = new GameObject(t.Name).AddComponent(t);
 				t.GetField("camara")?.SetValue(script, camera);
-				// The earned stars' images stay hidden until a star is picked up.
-				foreach (var f in t.GetFields().Where(f => f.Name.StartsWith("estrella") && f.Name.EndsWith("uiok"))) {
-					var image = new GameObject(f.Name).AddComponent<Image>();
-					image.enabled = false;
-					f.SetValue(script, image);
-				}
+				t.GetField("boxeadorItem")?.SetValue(script, Prefab<ItemBoxeador>("boxeadorItem"));
 				SetData(script);
+				// The listed parts start hidden, and the earned stars' images stay hidden until a
+				// star is picked up.
 				Engine.Fill(script.gameObject);
-				foreach (string field in hidden.GetValueOrDefault(name, new string[0])) {
-					object part = t.GetField(field)?.GetValue(script);
+				foreach (FieldInfo f in t.GetFields().Where(f => hidden.GetValueOrDefault(name, new string[0]).Contains(f.Name) || f.Name.StartsWith("estrella") && f.Name.EndsWith("uiok"))) {
+					object part = f.GetValue(script);
 					if (part is GameObject panel) panel.SetActive(false);
-					if (part is Behaviour text) text.enabled = false;
+					if (part is Behaviour shown) shown.enabled = false;
 				}
 			}
 		};
@@ -85,23 +84,18 @@ public static class Scenes {
 		switch (script) {
 			case SelecBoxeador1Manager m:
 				m.itemList = SelecItems();
-				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelecBoxeador2Manager m:
 				m.itemList = SelecItems();
-				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelectBoxeador1PManager m:
 				m.itemList = Items();
-				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case CompraBoxeadorManager m:
 				m.itemList = Items();
-				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelecEnemigoManager m:
 				m.itemList = enemies.Select(e => new SelecItemEnemigo { nombre = e.nombre, nivel = e.nivel, candado = Art("candado"), boxeador = Art(e.nombre), boxeador2 = Art(e.nombre), haceClick = new Button.ButtonClickedEvent() }).ToList();
-				m.boxeadorItem = Prefab<ItemBoxeador>("boxeadorItem");
 				break;
 			case SelecRingManager m:
 				m.itemList = ringPrices.Select((precio, i) => new ItemDeRing { nombre = (i + 1).ToString("00"), precio = precio, candado = Art("candado"), ring = Art("ring"), haceClick = new Button.ButtonClickedEvent() }).ToList();
