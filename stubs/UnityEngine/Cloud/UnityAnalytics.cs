@@ -1,15 +1,14 @@
-// Stand-in for Unity Analytics: records and prints the events.
+// Stand-in for Unity Analytics: prints the events.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine.Cloud.Analytics {
 	public static class UnityAnalytics {
-		public static readonly List<string> events = new List<string>();
 		public static void StartSDK(string projectId) { Record("StartSDK " + projectId); }
 		public static void CustomEvent(string name, IDictionary<string, object> data) {
 			Record(name + " " + string.Join(", ", data.Select(p => p.Key + "=" + p.Value)));
 		}
-		static void Record(string line) { events.Add(line); Console.WriteLine("Analytics " + line); }
+		static void Record(string line) { Console.WriteLine("Analytics " + line); }
 	}
 }
