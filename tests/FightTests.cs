@@ -24,14 +24,14 @@ public class FightTests {
 		return Walk(game, "", button, "PLAYER1", () => Boxer("PLAYER2"), done);
 	}
 
-	static Jugadores2Manager ToTwoPlayers(Game game) {
+	internal static Jugadores2Manager ToTwoPlayers(Game game) {
 		game.Do("Players.Tocado", "SelecBoxeador1Manager.clickEnItem 0", "SelecPlayer1.Tocado",
 			"SelecRingManager.clickEnItem 0", "SelecRing.Tocado",
 			"SelecBoxeador2Manager.clickEnItem 1", "SelecPlayer2.Tocado", "wait 3.5");
 		return Jugadores2Manager.jugadores2Manager;
 	}
 
-	static Player1Manager ToOnePlayer(Game game, string enemy) {
+	internal static Player1Manager ToOnePlayer(Game game, string enemy) {
 		game.Do("Arcade.Tocado", "SelectBoxeador1PManager.clickEnItem 0", "SelecPlayer1PMode.Tocado",
 			"SelecEnemigoManager.clickEnItem " + enemy, "SelecEnemigoManager.loCompra", "SelecEnemigo1pMode.Tocado", "wait 3.5");
 		return Player1Manager.player1Manager;

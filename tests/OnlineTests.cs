@@ -12,7 +12,7 @@ public class OnlineTests : MPUpdateListener {
 		received.Add(new object[] { senderId, messageNum, listo, movimiento, pegar, puntosP1, puntosP2, nombre });
 	}
 
-	static Multiplayer1vs1 ToOnline(Game game) {
+	internal static Multiplayer1vs1 ToOnline(Game game) {
 		game.Do("Multiplayer.Tocado", "SelecBoxeador1Manager.clickEnItem 1", "SelecPlayerMultiplayer.Tocado",
 			"SelecRingManager.clickEnItem 2", "SelecRing2.Tocado", "wait 6");
 		return Multiplayer1vs1.multiplayer1vs1;

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -60,17 +61,21 @@ public class SelectionTests {
 	}
 
 	// Each screen starts with the panels and texts that its script shows on an event hidden.
+	public static TheoryData<Action<Game>, string, string> Screens => new TheoryData<Action<Game>, string, string> {
+		{ game => FightTests.ToTwoPlayers(game), "2Jugadores", "panelPausa,panelVideo" },
+		{ game => FightTests.ToOnePlayer(game, "0"), "1Jugador", "panelPausa,panelVideo" },
+		{ game => OnlineTests.ToOnline(game), "Multiplayer", "panelSalir,panelVideo,panelFin,opAbandona" },
+		{ game => game.Do("Arcade.Tocado"), "SelecBoxeador1player", "panelUpdate,panelSinEstrellas" },
+		{ game => game.Do("Boxers.Tocado"), "CompraBoxeador", "panelUpdate,panelSinEstrellas" },
+		{ game => game.Do("Arcade.Tocado", "SelectBoxeador1PManager.clickEnItem 0", "SelecPlayer1PMode.Tocado"), "SelecEnemigo", "panelMasNivel" } };
+
 	[Theory]
-	[InlineData("Players.Tocado;SelecBoxeador1Manager.clickEnItem 0;SelecPlayer1.Tocado;SelecRingManager.clickEnItem 0;SelecRing.Tocado;SelecBoxeador2Manager.clickEnItem 1;SelecPlayer2.Tocado", "panelPausa,panelVideo")]
-	[InlineData("Arcade.Tocado;SelectBoxeador1PManager.clickEnItem 0;SelecPlayer1PMode.Tocado;SelecEnemigoManager.clickEnItem 0;SelecEnemigoManager.loCompra;SelecEnemigo1pMode.Tocado", "panelPausa,panelVideo")]
-	[InlineData("Multiplayer.Tocado;SelecBoxeador1Manager.clickEnItem 1;SelecPlayerMultiplayer.Tocado;SelecRingManager.clickEnItem 2;SelecRing2.Tocado;wait 6", "panelSalir,panelVideo,panelFin,opAbandona")]
-	[InlineData("Arcade.Tocado", "panelUpdate,panelSinEstrellas")]
-	[InlineData("Boxers.Tocado", "panelUpdate,panelSinEstrellas")]
-	[InlineData("Arcade.Tocado;SelectBoxeador1PManager.clickEnItem 0;SelecPlayer1PMode.Tocado", "panelMasNivel")]
-	public void ScreensStartWithTheirEventPanelsHidden(string lines, string hidden) {
+	[MemberData(nameof(Screens))]
+	public void ScreensStartWithTheirEventPanelsHidden(Action<Game> open, string scene, string hidden) {
 		using (var game = new Game()) {
-			string shown = game.Do(lines.Split(';').Append("show").ToArray());
-			Assert.DoesNotContain("No button", shown);
+			open(game);
+			string shown = game.Do("show");
+			Assert.StartsWith("[" + scene + "]", shown);
 			foreach (string name in hidden.Split(',')) Assert.DoesNotContain("/" + name, shown);
 		}
 	}
