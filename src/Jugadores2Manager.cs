@@ -90,8 +90,8 @@ public class Jugadores2Manager : MonoBehaviour {
 		player2 = Instantiate (Resources.Load<GameObject> ("Prefabs/" + imagenPlayer2));
 		player1.name="PLAYER1";
 		player2.name="PLAYER2";
-		player1.transform.localScale.Set(0.7f,0.7f,0.7f);
-		player2.transform.localScale.Set(0.7f,0.7f,0.7f);
+		player1.transform.localScale = new Vector3(0.7f,0.7f,0.7f);
+		player2.transform.localScale = new Vector3(0.7f,0.7f,0.7f);
 		player1.transform.position=posicionP1;
 		player2.transform.position=posicionP2;
 		this.GetComponent<Jugadores2Manager> ().player1 = this.player1;

@@ -400,7 +400,7 @@ public class Multiplayer1vs1 : MonoBehaviour, MPUpdateListener
         {
             player1 = Instantiate(Resources.Load<GameObject>("Prefabs/" + imagenPlayer1)) as GameObject;
             player1.name = "PLAYER1";
-            player1.transform.localScale.Set(0.7f, 0.7f, 0.7f);
+            player1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             GetComponent<Multiplayer1vs1>().player1 = player1;
             player1.AddComponent<Player1Multiplayer>();
             player1.GetComponent<Player1Multiplayer>().punio1 = player1.transform.Find("Punio1").gameObject;
@@ -425,7 +425,7 @@ public class Multiplayer1vs1 : MonoBehaviour, MPUpdateListener
 
             player2 = Instantiate(Resources.Load<GameObject>("Prefabs/" + imagenPlayer2)) as GameObject;
             player2.name = "PLAYER2";
-            player2.transform.localScale.Set(0.7f, 0.7f, 0.7f);
+            player2.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             GetComponent<Multiplayer1vs1>().player2 = player2;
             player2.AddComponent<Player2Multiplayer>();
             player2.GetComponent<Player2Multiplayer>().punio1 = player2.transform.Find("Punio1").gameObject;
@@ -1221,12 +1221,12 @@ public class Multiplayer1vs1 : MonoBehaviour, MPUpdateListener
     }
 
     /// <summary>
-    /// The device's own messages are ignored. Any message from the other side marks it ready and
-    /// sets its boxer prefab name. The other parameters are not used here.
+    /// The device's own messages are ignored. Until the boxers are created, a message from the
+    /// other side marks it ready and sets its boxer prefab name. The other parameters are not used here.
     /// </summary>
     public void UpdateReceived(string senderId, int messageNum, bool listo, Vector2 movimiento, bool pegar, int puntosP1, int puntosP2, string nombre)
     {
-        if (_myParticipantId != senderId)
+        if (_myParticipantId != senderId && !oponenteListo)
         {
             player2Listo = true;
             imagenPlayer2 = nombre;

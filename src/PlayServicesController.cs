@@ -285,11 +285,12 @@ public class PlayServicesController : RealTimeMultiplayerListener {
 	}
 
 	/// <summary>
-	/// Each load failure replaces video with a new ad object, with its own handlers, and requests
-	/// again.
+	/// Each load failure destroys the ad object and replaces video with a new one, with its own
+	/// handlers, and requests again.
 	/// </summary>
 	public void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
+		this.video.Destroy();
 		RequestVideo ();
 	}
 	

@@ -181,8 +181,8 @@ public class Player1Manager : MonoBehaviour {
         player2 = Instantiate(Resources.Load<GameObject>("Prefabs/" + imagenPlayer2))as GameObject;
         player1.name = "PLAYER1";
         player2.name = "PLAYER2";
-        player1.transform.localScale.Set(0.7f, 0.7f, 0.7f);
-        player2.transform.localScale.Set(0.7f, 0.7f, 0.7f);
+        player1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+        player2.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         player1.transform.position = posicionP1;
         player2.transform.position = posicionP2;
 

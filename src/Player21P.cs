@@ -474,7 +474,7 @@ public class Player21P : MonoBehaviour {
 		if(Player11P.player11P.anim.GetCurrentAnimatorStateInfo(0).IsName("pegaA") || Player11P.player11P.anim.GetCurrentAnimatorStateInfo(0).IsName("pegaB"))
 		{
 			anim.Play("golpe");
-			sudor2.transform.position.Set(posicion.x, posicion.y, 0);
+			sudor2.transform.position = new Vector3 (posicion.x, posicion.y, 0);
 			sudor2.SetActive(true);
 			if(MenuManager.menuManager.sonido) {
 				golpe.Play();

@@ -244,7 +244,7 @@ public class Player2Multiplayer : MonoBehaviour, MPUpdateListener {
 			Player1Multiplayer.player1Multiplayer.sudor1.SetActive(false);
 			sudor2.SetActive(false);
 			anim.Play("golpe");
-			sudor2.transform.position.Set(posicion.x, posicion.y, 0);
+			sudor2.transform.position = new Vector3 (posicion.x, posicion.y, 0);
 			sudor2.SetActive(true);
 			daEnCabeza = false;
 			if(MenuManager.menuManager.sonido) {
@@ -306,7 +306,6 @@ public class Player2Multiplayer : MonoBehaviour, MPUpdateListener {
 			// one stored. A jump of exactly 2 does not drain life.
 			if(Multiplayer1vs1.multiplayer1vs1._myParticipantId != Multiplayer1vs1.multiplayer1vs1.host)
 			{
-				resta1 = puntosP2-Multiplayer1vs1.multiplayer1vs1.puntosP1Recib;
 				resta2 = puntosP1-Multiplayer1vs1.multiplayer1vs1.puntosP2Recib;
 
 				// The stored P1 score carries an offset of 2 per star. It is removed before
@@ -323,6 +322,7 @@ public class Player2Multiplayer : MonoBehaviour, MPUpdateListener {
 				{
 					Multiplayer1vs1.multiplayer1vs1.puntosP1Recib -= 6;
 				}
+				resta1 = puntosP2-Multiplayer1vs1.multiplayer1vs1.puntosP1Recib;
 
 				if(Multiplayer1vs1.multiplayer1vs1.puntosP1Recib < puntosP2 && resta1 != 2)
 				{

@@ -236,6 +236,8 @@ public class SelecEnemigoManager : MonoBehaviour
 		controlDatosEnemigoCS.luchasPerdidas = luchasPerdidas;
 		controlDatosEnemigoCS.puntosTotales = puntosTotales;
 		controlDatosEnemigoCS.puntosActuales = puntosActuales;
+		controlDatosEnemigoCS.imagenPlayer1 = imagenPlayer1;
+		controlDatosEnemigoCS.imagenPlayer2 = imagenPlayer2;
 		controlDatosEnemigoCS.imagenRing = imagenRing;
 
 		controlDatosEnemigoCS.boxeadores = new List<DatosBoxeadores> ();
@@ -259,8 +261,7 @@ public class SelecEnemigoManager : MonoBehaviour
 		DatosAGuardar2 controlDatosEnemigoCS2 = new DatosAGuardar2 ();
 		controlDatosEnemigoCS2.estrellasActuales = estrellasActuales;
 		controlDatosEnemigoCS2.estrellasTotales = estrellasTotales;
-		// The first file never receives imagenPlayer1 or imagenPlayer2; the chosen fighters go
-		// only into the second file, under jugadorString and enemigoString.
+		// The chosen fighters also go into the second file, under jugadorString and enemigoString.
 		controlDatosEnemigoCS2.jugadorString = imagenPlayer1;
 		controlDatosEnemigoCS2.enemigoString = imagenPlayer2;
 

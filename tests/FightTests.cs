@@ -42,6 +42,7 @@ public class FightTests {
 		using (var game = new Game()) {
 			Jugadores2Manager m = ToTwoPlayers(game);
 			Assert.False(m.pausar);
+			Assert.Equal((0.7f, 0.7f), (Boxer("PLAYER1").transform.localScale.x, Boxer("PLAYER2").transform.localScale.y));
 			string printed = Punch(game, "BotonP1.golpea", () => m.final) + game.Do("wait 2");
 			Assert.Equal(33, m.puntosP1 - 2 * m.estrellasP1);
 			Assert.Equal("You win!", m.haGanado.text);
@@ -128,6 +129,7 @@ public class FightTests {
 		using (var game = new Game()) {
 			Player1Manager m = ToOnePlayer(game, "0");
 			Assert.Equal(0, m.nivelEnemigo);
+			Assert.Equal((0.7f, 0.7f), (Boxer("PLAYER1").transform.localScale.x, Boxer("PLAYER2").transform.localScale.y));
 			Punch(game, "BotonP11P.golpea", () => m.final);
 			Assert.Equal("You win!", m.haGanado.text);
 			game.Do("wait 2", "VolverDe1PlayerFin.Tocado");

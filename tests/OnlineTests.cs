@@ -43,6 +43,10 @@ public class OnlineTests : MPUpdateListener {
 			Assert.Equal("Opponent", m.player2Text.text);
 			Assert.Equal("ANDROS", m.imagenPlayer2);
 			Assert.False(m.pausar);
+			m.UpdateReceived("p2", 1, true, new Vector2(), false, 0, 0, "ANDROS");
+			game.Do("wait 0.1");
+			Assert.Single(Engine.Objects, g => g.name == "PLAYER2");
+			Assert.Equal((0.7f, 0.7f), (FightTests.Boxer("PLAYER1").transform.localScale.x, FightTests.Boxer("PLAYER2").transform.localScale.y));
 			FightTests.Walk(game, "", "BotonP1Multiplayer.golpea", "PLAYER1", () => FightTests.Boxer("PLAYER2"), () => m.final);
 			Assert.Contains("panelFin shown", game.Do("wait 2", "show"));
 			Assert.True(m.ganadorP1);
@@ -102,7 +106,8 @@ public class OnlineTests : MPUpdateListener {
 		}
 	}
 
-	// The first participant by id hosts; the other side shows the received points plus 2 a star.
+	// The first participant by id hosts; the other side shows the received points plus 2 a star,
+	// and a jump of 2 in its received points, without that offset, drains no life.
 	[Fact]
 	public void TheFirstParticipantHostsAndTheOtherAddsItsStars() {
 		GooglePlayGames.BasicApi.Multiplayer.RealTimeClient.opponentId = "p0";
@@ -111,6 +116,11 @@ public class OnlineTests : MPUpdateListener {
 				Multiplayer1vs1 m = ToOnline(game);
 				Assert.Equal("p0", m.host);
 				Assert.NotEqual(m.host, m._myParticipantId);
+				float health = m.health2.size;
+				m.estrellasP1 = 1;
+				m.puntosP1Recib = 12;
+				Player2Multiplayer.player2Multiplayer.UpdateReceived("p0", 99, true, new Vector2(), false, 0, 12, "");
+				Assert.Equal((health, 14), (m.health2.size, m.puntosP1Recib));
 				m.estrellasP1 = 2;
 				m.puntosP1Recib = 20;
 				m.textosFinal();

@@ -162,9 +162,10 @@ public class SelectionTests {
 	[InlineData("Players.Tocado", "SelecBoxeador1Manager.clickEnItem 1")]
 	[InlineData("Arcade.Tocado", "SelectBoxeador1PManager.clickEnItem 1")]
 	[InlineData("Multiplayer.Tocado", "SelecBoxeador1Manager.clickEnItem 1")]
-	public void BackKeySavesTheChoiceAndReturnsToTheMenu(string open, string choose) {
+	[InlineData("Arcade.Tocado", "SelectBoxeador1PManager.clickEnItem 1", "SelecPlayer1PMode.Tocado")]
+	public void BackKeySavesTheChoiceAndReturnsToTheMenu(params string[] taps) {
 		using (var game = new Game()) {
-			game.Do(open, choose, "back");
+			game.Do(taps.Append("back").ToArray());
 			Assert.Equal("menu", Application.loadedLevelName);
 			Assert.Equal("ANDROS", game.Save().imagenPlayer1);
 		}
