@@ -216,7 +216,7 @@ public class CompraBoxeadorManager : MonoBehaviour
 	public void cargar(){
 		if (File.Exists (rutaArchivo)) {
 			BinaryFormatter bFormatter = new BinaryFormatter();
-			FileStream file = File.Open(rutaArchivo, FileMode.Open);
+			using FileStream file = File.Open(rutaArchivo, FileMode.Open);
 			DatosAGuardar datosDelJuego = (DatosAGuardar)bFormatter.Deserialize(file);
 
 			musica = datosDelJuego.musica;
@@ -236,7 +236,7 @@ public class CompraBoxeadorManager : MonoBehaviour
 		}
 		if (File.Exists (rutaArchivo2)) {
 			BinaryFormatter bFormatter = new BinaryFormatter();
-			FileStream file = File.Open(rutaArchivo2, FileMode.Open);
+			using FileStream file = File.Open(rutaArchivo2, FileMode.Open);
 			DatosAGuardar2 datosDelJuego = (DatosAGuardar2)bFormatter.Deserialize(file);
 
 			estrellasTotales = datosDelJuego.estrellasTotales;
@@ -384,6 +384,7 @@ public class CompraBoxeadorManager : MonoBehaviour
 			agilidadText.text = boxeadores [i].agilidad.ToString ();
 
 			nivelBoxeador ();
+			botonOk.gameObject.SetActive (true);
 
 			//si hay video mostramos panel update
 			if(AdColony.IsV4VCAvailable("YOUR_ADCOLONY_ZONE_ID")){
@@ -405,7 +406,6 @@ public class CompraBoxeadorManager : MonoBehaviour
 				panelSinEstrellas2.SetActive (false);
 				actDescMas1 ();
 			}
-			botonOk.gameObject.SetActive (true);
 		} else {
 			panelUpdate.SetActive (false);
 			panelSinEstrellas.SetActive (false);

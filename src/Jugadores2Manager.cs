@@ -424,7 +424,7 @@ public class Jugadores2Manager : MonoBehaviour {
 		if(File.Exists(rutaArchivo))
 		{
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (rutaArchivo, FileMode.Open);
+			using FileStream file = File.Open (rutaArchivo, FileMode.Open);
 			DatosAGuardar datos = (DatosAGuardar)bf.Deserialize (file);
 			musica=datos.musica;
 			sonido=datos.sonido;
@@ -445,7 +445,7 @@ public class Jugadores2Manager : MonoBehaviour {
 		if(File.Exists(rutaArchivo2))
 		{
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (rutaArchivo2, FileMode.Open);
+			using FileStream file = File.Open (rutaArchivo2, FileMode.Open);
 			DatosAGuardar2 datos = (DatosAGuardar2)bf.Deserialize (file);
 			estrellasTotales=datos.estrellasTotales;
 			estrellasActuales=datos.estrellasActuales;

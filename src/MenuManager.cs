@@ -883,9 +883,8 @@ public class MenuManager : MonoBehaviour {
         if (File.Exists (rutaArchivo))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(rutaArchivo, FileMode.Open);
-            // The cast fails if data.dv holds some other type, and the stream is only closed on
-            // the success path.
+            using FileStream file = File.Open(rutaArchivo, FileMode.Open);
+            // The cast fails if data.dv holds some other type; the stream is closed either way.
             DatosAGuardar data = (DatosAGuardar)bf.Deserialize(file);
 
             musica = data.musica;
@@ -934,7 +933,7 @@ public class MenuManager : MonoBehaviour {
         if (File.Exists(rutaArchivo2))
         {
             BinaryFormatter bf2 = new BinaryFormatter();
-            FileStream file2 = File.Open(rutaArchivo2, FileMode.Open);
+            using FileStream file2 = File.Open(rutaArchivo2, FileMode.Open);
             DatosAGuardar2 data2 = (DatosAGuardar2)bf2.Deserialize(file2);
 
             estrellasTotales = data2.estrellasTotales;

@@ -855,7 +855,7 @@ public class Multiplayer1vs1 : MonoBehaviour, MPUpdateListener
         if (File.Exists(rutaArchivo))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(rutaArchivo, FileMode.Open);
+            using FileStream file = File.Open(rutaArchivo, FileMode.Open);
 
             DatosAGuardar datos = (DatosAGuardar)bf.Deserialize(file);
             musica = datos.musica;
@@ -875,7 +875,7 @@ public class Multiplayer1vs1 : MonoBehaviour, MPUpdateListener
         if (File.Exists(rutaArchivo2))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(rutaArchivo2, FileMode.Open);
+            using FileStream file = File.Open(rutaArchivo2, FileMode.Open);
 
             DatosAGuardar2 datos = (DatosAGuardar2)bf.Deserialize(file);
 

@@ -60,7 +60,7 @@ public class PlayServicesController : RealTimeMultiplayerListener {
 	/// </summary>
 	public bool HayInternet() {
 		try {
-			System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
+			using System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
 			String host = "google.com";
 			byte[] buffer = new byte[32];
 			int timeout = 1000;

@@ -771,7 +771,7 @@ public class Player1Manager : MonoBehaviour {
         {
           
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(rutaArchivo, FileMode.Open);
+            using FileStream file = File.Open(rutaArchivo, FileMode.Open);
             DatosAGuardar datos = (DatosAGuardar)bf.Deserialize(file);
             musica = datos.musica;
             sonido = datos.sonido;
@@ -789,7 +789,7 @@ public class Player1Manager : MonoBehaviour {
         if (File.Exists(rutaArchivo2))
         {
             BinaryFormatter bf2 = new BinaryFormatter();
-            FileStream file2 = File.Open(rutaArchivo2, FileMode.Open);
+            using FileStream file2 = File.Open(rutaArchivo2, FileMode.Open);
             DatosAGuardar2 datos2 = (DatosAGuardar2)bf2.Deserialize(file2);
             estrellasTotales = datos2.estrellasTotales;
             estrellasActuales = datos2.estrellasActuales;

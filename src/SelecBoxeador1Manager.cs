@@ -211,7 +211,7 @@ public class SelecBoxeador1Manager : MonoBehaviour {
 		if (File.Exists(rutaArchivo)) {
 			
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			FileStream file = File.Open(rutaArchivo,FileMode.Open);
+			using FileStream file = File.Open(rutaArchivo,FileMode.Open);
 			DatosAGuardar savedData = (DatosAGuardar) binaryFormatter.Deserialize(file);
 			
 			musica = savedData.musica;

@@ -201,7 +201,7 @@ public class SelecBoxeador2Manager : MonoBehaviour {
 		if (File.Exists(rutaArchivo)) {
 			
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			FileStream file = File.Open(rutaArchivo,FileMode.Open);
+			using FileStream file = File.Open(rutaArchivo,FileMode.Open);
 			DatosAGuardar savedData = (DatosAGuardar) binaryFormatter.Deserialize(file);
 			
 			musica = savedData.musica;

@@ -171,7 +171,7 @@ public class SelecEnemigoManager : MonoBehaviour
 		if (File.Exists(rutaArchivo))
 		{
 			BinaryFormatter controlBinaryFormatter1 = new BinaryFormatter();
-			FileStream archivo1 = File.Open(rutaArchivo, FileMode.Open);
+			using FileStream archivo1 = File.Open(rutaArchivo, FileMode.Open);
 			DatosAGuardar controlDatosAGuardar1;
 
 			controlDatosAGuardar1 = (DatosAGuardar)controlBinaryFormatter1.Deserialize(archivo1);
@@ -203,7 +203,7 @@ public class SelecEnemigoManager : MonoBehaviour
 		if (File.Exists(rutaArchivo2))
 		{
 			BinaryFormatter controlBinaryFormatter2 = new BinaryFormatter();
-			FileStream archivo2 = File.Open(rutaArchivo2, FileMode.Open);
+			using FileStream archivo2 = File.Open(rutaArchivo2, FileMode.Open);
 			DatosAGuardar2 controlDatosAGuardar2;
 
 			controlDatosAGuardar2 = (DatosAGuardar2)controlBinaryFormatter2.Deserialize(archivo2);

@@ -169,7 +169,7 @@ public class SelecRingManager : MonoBehaviour
 
 		if (File.Exists (rutaArchivo)) {
 			BinaryFormatter formatter = new BinaryFormatter ();
-			FileStream file = File.Open (rutaArchivo, FileMode.Open);
+			using FileStream file = File.Open (rutaArchivo, FileMode.Open);
 			DatosAGuardar guardado = (DatosAGuardar)formatter.Deserialize (file);
 
 			musica = guardado.musica;

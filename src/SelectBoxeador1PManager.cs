@@ -219,7 +219,7 @@ public class SelectBoxeador1PManager : MonoBehaviour {
 	public void cargar(){
 		if (File.Exists (rutaArchivo)) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (rutaArchivo, FileMode.Open);
+			using FileStream file = File.Open (rutaArchivo, FileMode.Open);
 			DatosAGuardar data = (DatosAGuardar)bf.Deserialize (file);
 			musica = data.musica;
 			sonido = data.sonido;
@@ -239,7 +239,7 @@ public class SelectBoxeador1PManager : MonoBehaviour {
 
 		if (File.Exists (rutaArchivo2)) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (rutaArchivo2, FileMode.Open);
+			using FileStream file = File.Open (rutaArchivo2, FileMode.Open);
 			DatosAGuardar2 data = (DatosAGuardar2)bf.Deserialize (file);
 			estrellasTotales = data.estrellasTotales;
 			estrellasActuales = data.estrellasActuales;
